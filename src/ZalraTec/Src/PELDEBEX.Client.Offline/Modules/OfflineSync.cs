@@ -9,7 +9,7 @@ namespace PELDEBEX.Client.Offline
 	[Module("Offline.Modules.OfflineSync")]
 	public class OfflineSync : BaseClass
 	{
-		protected static readonly ILog m_logger = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
+		protected static readonly ILog m_logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
 		private static readonly object m_instanceLock = new object();
 		private ISyncProcess m_syncProcess;

@@ -1,7 +1,6 @@
 using PELDEBEX.Client.Access.Proxy;
 using PELDEBEX.Client.Framework;
 using PELDEBEX.Client.Framework.Default.EventArgs;
-using PELDEBEX.Client.Global;
 using PELDEBEX.Library.FormLibrary;
 using PELDEBEX.ServerCluster.Sync.Offline;
 
