@@ -68,7 +68,11 @@ namespace PELDEBEX.Client.Tests
 				messages.Add(((AccountSyncProgressArgs)e).Message);
 				return null;
 			});
-			ModuleInfoCollection.DefaultModule.AddEventHandler("Default.EventKeys.AccountSyncDone", (key, sender, e) => done.Set() ? null : e);
+			ModuleInfoCollection.DefaultModule.AddEventHandler("Default.EventKeys.AccountSyncDone", (key, sender, e) =>
+			{
+				done.Set();
+				return null;
+			});
 			ModuleInfoCollection.RunSupportedAction("Offline.SupportedKeys.SyncNow", this, System.EventArgs.Empty);
 			Assert.True(done.WaitOne(30000));
 			Assert.Equal(Directory.GetFiles("Offline").Length, messages.Count - 1);
